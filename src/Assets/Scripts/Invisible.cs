@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Invisible : Casilla {
+
+	public override void Colision()
+	{
+		func.Morir();
+	}
+}
