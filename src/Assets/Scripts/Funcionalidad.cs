@@ -50,6 +50,7 @@ public class Funcionalidad : MonoBehaviour {
 		texVacia = (Texture2D) Resources.Load("Texturas/"+texturas ["Libre"].ToString(), typeof(Texture2D));
 		InicializarSerpiente ();
 		t = XmlParser.LeerTablero(archivo, texturas);
+		foreach(Casilla c in t.casillas){c.func=this;c.Inicializar();}
 		t.SetSerpiente (s);
 		iniciox = Screen.width - Screen.height;
 		offset = iniciox / 20;
