@@ -69,7 +69,7 @@ namespace UnityEngine
 		// La entrada del próximo fotograma: un toque en coordenadas GUI, o un control pulsado por su nombre.
 		public static Vector2? toque;
 		public static string clic;
-		public static int fotograma;
+		static int fotograma;
 		internal static int? pendiente;
 		static List<Rutina> rutinas = new List<Rutina>();
 		static List<LlamadaGUI> dibujando = new List<LlamadaGUI>();
