@@ -40,4 +40,16 @@ public class BasicoTests : Partida
 		Assert.Equal(new Vector2(1, 10), Func.s.posiciones[0]);
 		Assert.False(Func.muerto);
 	}
+
+	[Fact]
+	public void CadaEstiloDibujaSuSuelo()
+	{
+		Jugar("Basico");
+		PlayerPrefs.SetInt("COLORES", 2);
+		Jugar("Basico");
+		// La cabeza de la serpiente, (8,10), está sobre suelo; la imagen va de abajo arriba.
+		int ancho = Func.terreno.width;
+		Color32 suelo = Func.terreno.GetPixels32()[(int) (Func.t.tamano.y - 11) * 32 * ancho + 8 * 32];
+		Assert.Equal(((Texture2D) Resources.Load("Texturas/Suelo3", typeof(Texture2D))).GetPixels32()[0], suelo);
+	}
 }

@@ -109,7 +109,7 @@ public class Funcionalidad : MonoBehaviour {
 	public virtual void CrearTextura()
 	{
 		terreno = new Texture2D(32*(int) t.tamano.x,32*(int) t.tamano.y, TextureFormat.ARGB32, false); 
-		string ruta=Application.persistentDataPath+"/"+archivo+".png";
+		string ruta=Application.persistentDataPath+"/"+archivo+texturas["Libre"]+".png";
 		if(File.Exists(ruta))
 		{
 			terreno.LoadImage(File.ReadAllBytes(ruta)); 
