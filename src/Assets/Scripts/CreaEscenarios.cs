@@ -8,6 +8,8 @@ public class CreaEscenarios : MonoBehaviour {
 	public Casilla[,] casillas;
 	public string archivo;
 	public Vector2 ultimo;
+	public Vector2 ultimoTunel;
+	public Vector2 ultimaLlave;
 	public bool salida = false;
 	public bool puerta = false;
 	float caben;
@@ -86,6 +88,11 @@ public class CreaEscenarios : MonoBehaviour {
 			Tablero t = XmlParser.LeerTablero(archivo, texturas);
 			casillas = new Casilla[(int) t.tamano.x, (int) t.tamano.y];
 			casillas = t.casillas;
+			tamano = t.tamano;
+			caben = tamano.y;
+			grosor = Screen.height / caben;
+			iniciox = (Screen.width - grosor * tamano.x) / 2;
+			inicioy = (Screen.height - grosor * tamano.y) / 2;
 		}
 	}
 	
@@ -127,30 +134,33 @@ public class CreaEscenarios : MonoBehaviour {
 					case 3:
 						casillas[i, j] = new Tunel();
 						casillas[i, j].tex = this.tex[3];
-						if (salida){
-							print("ULT="+ultimo);
-							((Tunel) casillas[i, j]).salida = ultimo;
+						if (salida && casillas[(int) ultimoTunel.x, (int) ultimoTunel.y] is Tunel){
+							print("ULT="+ultimoTunel);
+							((Tunel) casillas[i, j]).salida = ultimoTunel;
 							print("SAL="+((Tunel) casillas[i, j]).salida);
 
-							((Tunel) casillas[(int) ultimo.x, (int) ultimo.y]).salida = new Vector2(i,j);
+							((Tunel) casillas[(int) ultimoTunel.x, (int) ultimoTunel.y]).salida = new Vector2(i,j);
 							print("ENT="+i+" "+j);
 							salida = false;
 						}
 						else{
 							salida = true;
+							ultimoTunel = new Vector2(i, j);
 						}
 						break;
 					case 4:
-						if (puerta){
+						Llave llave = casillas[(int) ultimaLlave.x, (int) ultimaLlave.y] as Llave;
+						if (puerta && llave != null){
 							casillas[i, j] = new Puerta();
 							casillas[i, j].tex = this.tex[4];
 							puerta = false;
-							((Llave) casillas[(int) ultimo.x, (int) ultimo.y]).puerta = new Vector2(i,j);
+							llave.puerta = new Vector2(i,j);
 						}
 						else{
 							casillas[i, j] = new Llave();
 							casillas[i, j].tex = this.tex[5];
 							puerta = true;
+							ultimaLlave = new Vector2(i, j);
 						}
 						break;
 					case 5:

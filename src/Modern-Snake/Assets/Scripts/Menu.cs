@@ -173,6 +173,7 @@ public class Menu : MonoBehaviour {
 
 		nivelSel = PlayerPrefs.GetInt("SEL", 1);
 		nivelMax = PlayerPrefs.GetInt("MAX", 1);
+		if(PlayerPrefs.GetInt("AUDIO",1) == 0) asource.mute = true;
 
 		AdvertismentHandler.Init();
 		
