@@ -28,9 +28,14 @@ public class EditorTests : Partida
 			Programa.Registrar("PruebaEditor", new Vector2(14, 14));
 			Cargar("CreaEscenarios");
 			editor = (CreaEscenarios) Motor.componentes[0];
+			// Un túnel y una llave sin pareja en (12,12) no cuentan en el tablero leído.
+			Ordenar("click TUNEL", "frames 1", "tap 922 642", "frames 1", "click LLAVE/PUERTA", "frames 1", "tap 922 642", "frames 1");
 			Ordenar("click LEER", "frames 1", "click LIBRE", "frames 1", "tap 532 324", "frames 1");
 			Assert.Equal(new Vector2(10, 10), editor.tamano);
 			Assert.IsType<Casilla>(editor.casillas[3, 4]);
+			Ordenar("click TUNEL", "frames 1", "tap 532 324", "frames 1", "click LLAVE/PUERTA", "frames 1", "tap 388 324", "frames 1");
+			Assert.IsType<Tunel>(editor.casillas[3, 4]);
+			Assert.IsType<Llave>(editor.casillas[1, 4]);
 		}
 		finally
 		{

@@ -93,6 +93,8 @@ public class CreaEscenarios : MonoBehaviour {
 			grosor = Screen.height / caben;
 			iniciox = (Screen.width - grosor * tamano.x) / 2;
 			inicioy = (Screen.height - grosor * tamano.y) / 2;
+			salida = false;
+			puerta = false;
 		}
 	}
 	
@@ -149,8 +151,8 @@ public class CreaEscenarios : MonoBehaviour {
 						}
 						break;
 					case 4:
-						Llave llave = casillas[(int) ultimaLlave.x, (int) ultimaLlave.y] as Llave;
-						if (puerta && llave != null){
+						Llave llave = puerta ? casillas[(int) ultimaLlave.x, (int) ultimaLlave.y] as Llave : null;
+						if (llave != null){
 							casillas[i, j] = new Puerta();
 							casillas[i, j].tex = this.tex[4];
 							puerta = false;
