@@ -86,7 +86,6 @@ public class CreaEscenarios : MonoBehaviour {
 		}
 		if (GUI.Button(new Rect(0, 100, 100, 100), "LEER")) {
 			Tablero t = XmlParser.LeerTablero(archivo, texturas);
-			casillas = new Casilla[(int) t.tamano.x, (int) t.tamano.y];
 			casillas = t.casillas;
 			tamano = t.tamano;
 			caben = tamano.y;

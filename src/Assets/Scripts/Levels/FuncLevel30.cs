@@ -109,7 +109,7 @@ public class FuncLevel30: FuncLevel
 
         GUILayout.Label(iconos[4], GUILayout.Height(tamBoxy / 3 - 2 * offset), GUILayout.Width(tamBoxx / 3));
         GUILayout.Space(offset);
-        GUILayout.Label(((600 - (int)tiempo) / 60).ToString("00") + ":" + ((600 - (int)tiempo) % 60).ToString("00"), GUILayout.Height(tamBoxy / 3 - 2 * offset), GUILayout.Width(tamBoxx / 3));
+        GUILayout.Label(((600 - tiempo) / 60).ToString("00") + ":" + ((600 - tiempo) % 60).ToString("00"), GUILayout.Height(tamBoxy / 3 - 2 * offset), GUILayout.Width(tamBoxx / 3));
         GUILayout.Space(offset);
         GUILayout.EndHorizontal();
 
