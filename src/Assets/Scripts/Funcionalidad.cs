@@ -281,7 +281,7 @@ public class Funcionalidad : MonoBehaviour {
 		if(!clasica){
 			if(tiempo<PlayerPrefs.GetInt("TIEMPO"+level,-1) || PlayerPrefs.GetInt("TIEMPO"+level,-1)==-1)
 				PlayerPrefs.SetInt("TIEMPO"+level,tiempo);
-			if(PlayerPrefs.GetInt("MAX",1)<=level && level<30)
+			if(PlayerPrefs.GetInt("MAX",1)<=level && level<Menu.NUMLEVELS)
 			{
 				if(PlayerPrefs.GetInt("SEL",1)==level) PlayerPrefs.SetInt("SEL",level+1);
 				PlayerPrefs.SetInt("MAX",level+1);

@@ -128,7 +128,7 @@ public class Menu : MonoBehaviour {
 		menu = menus.principal;
 		
 		optionSel = new int[3];
-		optionSel[0] =  (PlayerPrefs.GetInt("TAMANO", NUMLEVELS)-20)/10;
+		optionSel[0] =  (PlayerPrefs.GetInt("TAMANO", 30)-20)/10;
 		optionSel[1] =  PlayerPrefs.GetInt("VELOCIDAD", 4)-3;
 		if(PlayerPrefs.GetInt("RANDOM", 1) == 1)
 		{
@@ -427,7 +427,7 @@ public class Menu : MonoBehaviour {
 				caso += 6;
 				break;
 			}
-			switch(PlayerPrefs.GetInt("TAMANO",NUMLEVELS)){
+			switch(PlayerPrefs.GetInt("TAMANO",30)){
 			case 20:
 				caso += 0;
 				break;
