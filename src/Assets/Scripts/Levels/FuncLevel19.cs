@@ -80,7 +80,7 @@ public class FuncLevel19 : FuncLevel
         GUILayout.FlexibleSpace();
         GUILayout.Label(iconos[3], GUILayout.Height(tamBoxx / 3 - 2 * offset), GUILayout.Width(tamBoxx / 3));
         GUILayout.Space(offset);
-        GUILayout.Label(string.Empty + t.manzanas + "(" +maxmanzanas+")", GUILayout.Height(tamBoxx / 3 - 2 * offset), GUILayout.Width(tamBoxx / 3));
+        GUILayout.Label("" + t.manzanas + "(" +maxmanzanas+")", GUILayout.Height(tamBoxx / 3 - 2 * offset), GUILayout.Width(tamBoxx / 3));
         GUILayout.Space(offset);  
         GUILayout.EndHorizontal();
 

@@ -78,7 +78,7 @@ public class FuncLevel20 : FuncLevel
         GUILayout.FlexibleSpace();
         GUILayout.Label(iconos[3], GUILayout.Height(tamBoxx / 3 - 2 * offset), GUILayout.Width(tamBoxx / 3));
         GUILayout.Space(offset);
-        GUILayout.Label(string.Empty + s.posiciones.Count + "(" + longitudmax + ")", GUILayout.Height(tamBoxx / 3 - 2 * offset), GUILayout.Width(tamBoxx / 3));
+        GUILayout.Label("" + s.posiciones.Count + "(" + longitudmax + ")", GUILayout.Height(tamBoxx / 3 - 2 * offset), GUILayout.Width(tamBoxx / 3));
         GUILayout.Space(offset);
         GUILayout.EndHorizontal();
 
