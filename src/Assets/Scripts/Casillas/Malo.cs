@@ -25,32 +25,32 @@ public class Malo : Casilla
     {
         if (Time.time - tiempoant >= periodo)
         {
-            Vector2 ant = Vector2.zero;
+            Vector2 dir = Vector2.zero;
 
             switch (Random.Range(0, 4))
             {
                 case 0:
-                    ant = new Vector2(1, 0);
+                    dir = new Vector2(1, 0);
                     break;
                 case 1:
-                    ant = new Vector2(0, 1);
+                    dir = new Vector2(0, 1);
                     break;
                 case 2:
-                    ant = new Vector2(-1, 0);
+                    dir = new Vector2(-1, 0);
                     break;
                 case 3:
-                    ant = new Vector2(0, -1);
+                    dir = new Vector2(0, -1);
                     break;
             }
 
-            if (ant.x + pos.x >= 0 && ant.y + pos.y >= 0 && ant.x + pos.x < func.t.tamano.x && ant.y + pos.y < func.t.tamano.y && func.t.casillas[(int)(ant.x + pos.x), (int)(ant.y + pos.y)].GetType().Name.Equals("Casilla"))
+            if (dir.x + pos.x >= 0 && dir.y + pos.y >= 0 && dir.x + pos.x < func.t.tamano.x && dir.y + pos.y < func.t.tamano.y && func.t.casillas[(int)(dir.x + pos.x), (int)(dir.y + pos.y)].GetType().Name.Equals("Casilla"))
             {
                 Casilla c = new Casilla();
                 c.pos = pos;
                 c.func = func;
                 c.tex = (Texture2D)Resources.Load("Texturas/" + func.texturas["Libre"].ToString(), typeof(Texture2D));
                 func.t.casillas[(int)c.pos.x, (int)c.pos.y] = c;
-                pos += ant;
+                pos += dir;
                 func.t.casillas[(int)pos.x, (int)pos.y] = this;
             }
             tiempoant = Time.time;
